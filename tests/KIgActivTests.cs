@@ -4,7 +4,6 @@ using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.ServiceModel;
 using KIgActivBD;
-using KIgActivWCF;
 using Microsoft.VisualBasic;
 using Xunit;
 
@@ -15,6 +14,7 @@ public class KIgActivTests
 {
     const string Servicio = "KIgActivWCF";
     static readonly int puerto = PuertoLibre();
+    // Opened once, when the tests first connect, and kept open for all of them.
     static readonly ServiceHost host = KIgActivWCF.Servicio.Abrir(puerto, Servicio);
 
     static int PuertoLibre()

@@ -57,8 +57,11 @@ namespace KIgActivWCF
             return valor == null ? "null" : valor.ToString();
         }
 
-        static int Siguiente(string operacion, out object[] salida)
+        // Each Consec call keeps its own counter and answers 0 with { the next number }.
+        int Siguiente(string operacion, object[] entrada, out object[] salida, out string error)
         {
+            Llamada(operacion, (object)entrada);
+            error = "";
             lock (consecutivos)
             {
                 int numero;
@@ -178,44 +181,32 @@ namespace KIgActivWCF
 
         public int ConsecIgSegui(object[] p_data_in, out object[] p_data_out, out string p_txterror)
         {
-            Llamada("ConsecIgSegui", (object)p_data_in);
-            p_txterror = "";
-            return Siguiente("ConsecIgSegui", out p_data_out);
+            return Siguiente("ConsecIgSegui", p_data_in, out p_data_out, out p_txterror);
         }
 
         public int ConsecIgHitos(object[] p_data_in, out object[] p_data_out, out string p_txterror)
         {
-            Llamada("ConsecIgHitos", (object)p_data_in);
-            p_txterror = "";
-            return Siguiente("ConsecIgHitos", out p_data_out);
+            return Siguiente("ConsecIgHitos", p_data_in, out p_data_out, out p_txterror);
         }
 
         public int ConsecIgRevid(object[] p_data_in, out object[] p_data_out, out string p_txterror)
         {
-            Llamada("ConsecIgRevid", (object)p_data_in);
-            p_txterror = "";
-            return Siguiente("ConsecIgRevid", out p_data_out);
+            return Siguiente("ConsecIgRevid", p_data_in, out p_data_out, out p_txterror);
         }
 
         public int ConsecIgAlide(object[] p_data_in, out object[] p_data_out, out string p_txterror)
         {
-            Llamada("ConsecIgAlide", (object)p_data_in);
-            p_txterror = "";
-            return Siguiente("ConsecIgAlide", out p_data_out);
+            return Siguiente("ConsecIgAlide", p_data_in, out p_data_out, out p_txterror);
         }
 
         public int ConsecIgAinvo(object[] p_data_in, out object[] p_data_out, out string p_txterror)
         {
-            Llamada("ConsecIgAinvo", (object)p_data_in);
-            p_txterror = "";
-            return Siguiente("ConsecIgAinvo", out p_data_out);
+            return Siguiente("ConsecIgAinvo", p_data_in, out p_data_out, out p_txterror);
         }
 
         public int ConsecIgVaind(object[] p_data_in, out object[] p_data_out, out string p_txterror)
         {
-            Llamada("ConsecIgVaind", (object)p_data_in);
-            p_txterror = "";
-            return Siguiente("ConsecIgVaind", out p_data_out);
+            return Siguiente("ConsecIgVaind", p_data_in, out p_data_out, out p_txterror);
         }
     }
 }
