@@ -829,12 +829,14 @@ namespace KIgActivBD
 
         /// <summary>
         /// This must be called before any service method. Each call builds a new channel and keeps
-        /// the arguments for later reconnects. The previous channel is not closed here.
+        /// the arguments for later reconnects. The previous channel, often faulted, is aborted.
         /// </summary>
         public void Set_Appserver(string valueA, string valueB)
         {
             g_valueA = valueA;
             g_valueB = valueB;
+            if (com != null)
+                ((IClientChannel)com).Abort();
             // Channel creation depends on ServiceWrapper. The two values are passed to it in the
             // same order they were received.
             com = new ServiceWrapper<ServiceReference.IKIgActivWCF>(valueA, valueB).Channel;
