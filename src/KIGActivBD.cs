@@ -303,9 +303,9 @@ namespace KIgActivBD
                 // rethrown as a COMException with only the message.
                 object[] objParametro = (object[])p_data_in;
                 object[] objSalida;
-                int intRestul = com.ProgramLogin(objParametro, out objSalida, out p_txtError);
+                int intResult = com.ProgramLogin(objParametro, out objSalida, out p_txtError);
                 p_data_out = objSalida;
-                return intRestul;
+                return intResult;
             }
             catch (FaultException ex)
             {
@@ -710,14 +710,14 @@ namespace KIgActivBD
         {
             object[] arrEntrada;
             object[] arrSalida;
-            int intResul;
+            int intResult;
 
             try
             {
                 arrEntrada = (System.Object[])p_data_in;
-                intResul = com.ConsecIgAlide(arrEntrada, out arrSalida, out p_txterror);
+                intResult = com.ConsecIgAlide(arrEntrada, out arrSalida, out p_txterror);
                 p_data_out = arrSalida;
-                return intResul;
+                return intResult;
             }
             catch (FaultException ex)
             {
@@ -727,9 +727,9 @@ namespace KIgActivBD
             {
                 InicializaServer();
                 arrEntrada = (System.Object[])p_data_in;
-                intResul = com.ConsecIgAlide(arrEntrada, out arrSalida, out p_txterror);
+                intResult = com.ConsecIgAlide(arrEntrada, out arrSalida, out p_txterror);
                 p_data_out = arrSalida;
-                return intResul;
+                return intResult;
             }
             catch (TimeoutException exTimeOut)
             {
@@ -745,14 +745,14 @@ namespace KIgActivBD
         {
             object[] arrEntrada;
             object[] arrSalida;
-            int intResul;
+            int intResult;
 
             try
             {
                 arrEntrada = (System.Object[])p_data_in;
-                intResul = com.ConsecIgAinvo(arrEntrada, out arrSalida, out p_txterror);
+                intResult = com.ConsecIgAinvo(arrEntrada, out arrSalida, out p_txterror);
                 p_data_out = arrSalida;
-                return intResul;
+                return intResult;
             }
             catch (FaultException ex)
             {
@@ -762,9 +762,9 @@ namespace KIgActivBD
             {
                 InicializaServer();
                 arrEntrada = (System.Object[])p_data_in;
-                intResul = com.ConsecIgAinvo(arrEntrada, out arrSalida, out p_txterror);
+                intResult = com.ConsecIgAinvo(arrEntrada, out arrSalida, out p_txterror);
                 p_data_out = arrSalida;
-                return intResul;
+                return intResult;
             }
             catch (TimeoutException exTimeOut)
             {
@@ -780,14 +780,14 @@ namespace KIgActivBD
         {
             object[] arrEntrada;
             object[] arrSalida;
-            int intResul;
+            int intResult;
 
             try
             {
                 arrEntrada = (System.Object[])p_data_in;
-                intResul = com.ConsecIgVaind(arrEntrada, out arrSalida, out p_txterror);
+                intResult = com.ConsecIgVaind(arrEntrada, out arrSalida, out p_txterror);
                 p_data_out = arrSalida;
-                return intResul;
+                return intResult;
             }
             catch (FaultException ex)
             {
@@ -797,9 +797,9 @@ namespace KIgActivBD
             {
                 InicializaServer();
                 arrEntrada = (System.Object[])p_data_in;
-                intResul = com.ConsecIgVaind(arrEntrada, out arrSalida, out p_txterror);
+                intResult = com.ConsecIgVaind(arrEntrada, out arrSalida, out p_txterror);
                 p_data_out = arrSalida;
-                return intResul;
+                return intResult;
             }
             catch (TimeoutException exTimeOut)
             {
