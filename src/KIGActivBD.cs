@@ -18,7 +18,7 @@ namespace KIgActivBD
         /// Set_Appserver must come first, then ProgramLogin, before the other members. The login
         /// input is remembered for automatic re-login.
         /// </summary>
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string servidor, string servicio);
         int ProgramLogin(Object p_data_in, out Object p_data_out, out string p_txtError);
         int Generic(Object pDataIN, out Object pDataOUT);
         DateTime BuscarFechaServidor();
@@ -61,8 +61,8 @@ namespace KIgActivBD
         /// These are the endpoint values from the last Set_Appserver call, reused by
         /// InicializaServer to build a replacement channel.
         /// </summary>
-        string g_valueA;
-        string g_valueB;
+        string g_servidor;
+        string g_servicio;
 
         /// <summary>
         /// This text is appended to the type name of every timeout error, except in ProgramLogin,
@@ -820,7 +820,7 @@ namespace KIgActivBD
         /// </summary>
         private void InicializaServer()
         {
-            Set_Appserver(g_valueA, g_valueB);
+            Set_Appserver(g_servidor, g_servicio);
             // ProgramLogin itself never calls InicializaServer, so a broken link during this
             // replay fails outright and cannot start another reconnect.
             if (ProgramLogin(g_data_in, out g_data_out, out g_Txterror) != 0)
@@ -831,15 +831,15 @@ namespace KIgActivBD
         /// This must be called before any service method. Each call builds a new channel and keeps
         /// the arguments for later reconnects. The previous channel, often faulted, is aborted.
         /// </summary>
-        public void Set_Appserver(string valueA, string valueB)
+        public void Set_Appserver(string servidor, string servicio)
         {
-            g_valueA = valueA;
-            g_valueB = valueB;
+            g_servidor = servidor;
+            g_servicio = servicio;
             if (com != null)
                 ((IClientChannel)com).Abort();
             // Channel creation depends on ServiceWrapper. The two values are passed to it in the
             // same order they were received.
-            com = new ServiceWrapper<ServiceReference.IKIgActivWCF>(valueA, valueB).Channel;
+            com = new ServiceWrapper<ServiceReference.IKIgActivWCF>(servidor, servicio).Channel;
         }
         void OnChannelFaulted(object sender, EventArgs e)
         {
